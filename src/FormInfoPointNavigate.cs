@@ -5,8 +5,6 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using DORTATEC;
-using PublicMessage;
-using TextLabel;
 
 namespace DORTATEC.Integration
 {
@@ -617,8 +615,8 @@ namespace DORTATEC.Integration
                     DataRow dr = this.treeViewTDGroup.SelectedNode.Parent.Tag as DataRow;
                     if (null != dr)
                     {
-                        strParentGuid = dr["ParentGuid"].ToString();
-                        strParentName = dr["ParentName"].ToString();
+                        strParentGuid = dr["GroupGuid"].ToString();
+                        strParentName = dr["GroupName"].ToString();
                     }
                 }
                 DataRow drEdit = this.treeViewTDGroup.SelectedNode.Tag as DataRow;

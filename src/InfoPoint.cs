@@ -281,6 +281,8 @@ namespace DORTATEC.Integration
                     g_stHash3DInfo = new Hashtable();
                     g_stHashEnvelope = new Hashtable();
                     g_stHash3DArrow = new Hashtable();
+                    g_stAxRenderControl3DMap.RcMouseClickSelect += new Gvitech.CityMaker.Controls._IRenderControlEvents_RcMouseClickSelectEventHandler(g_stAxRenderControl3DMap_RcMouseClickSelect);
+                    Form3DModelList.EventCreateModel += (strModelImage, strInfoPointType, strGroupGuid) => ConfigInfoPoint(strModelImage, strInfoPointType, strGroupGuid);
                     g_stbInited = true;
                 }
             }
@@ -301,9 +303,9 @@ namespace DORTATEC.Integration
             // Any click selection on the map closes the open model tooltip.
             try
             {
-                if (g_stModuleToolTip != null)
+                if (g_stfrmModuleToolTip != null)
                 {
-                    g_stModuleToolTip.Close();
+                    g_stfrmModuleToolTip.Close();
                 }
             }
             catch (System.Exception exp)
@@ -2294,25 +2296,7 @@ namespace DORTATEC.Integration
                 if (m_listAppInfo.Count == 1)
                 {
                     // 信息点激活时
-                    AppInfo objApp = m_listAppInfo[0];
-                    if (objApp.m_strType.ToLower() == "app")
-                    {
-                        string msg = string.Format("<message from=\"VRMap\" to=\"{0}\" command=\"{1}\" id=\"{2}\" para=\"{3}\"></message>", objApp.m_strAppName, objApp.m_strCommond, m_strKw, objApp.m_strPara);
-                        PublicMessage.CallClientMain(msg);
-                    }
-                    else
-                    {
-                        string strPara = "";
-                        if (objApp.m_strPara != "")
-                        {
-                            strPara = string.Format("{0}?ID={1}&{2}={3}", objApp.m_strAppName, m_strKw, objApp.m_strCommond, objApp.m_strPara);
-                        }
-                        else
-                        {
-                            strPara = string.Format("{0}?ID={1}", objApp.m_strAppName, m_strKw);
-                        }
-                        System.Diagnostics.Process.Start(strPara);
-                    }
+                    RunApp(m_listAppInfo[0]);
                 }
                 else if (m_listAppInfo.Count == 2)
                 {
@@ -2356,6 +2340,41 @@ namespace DORTATEC.Integration
                     frmChild.Location = new System.Drawing.Point(location.X - frmChild.Width / 2, location.Y + 5);
 
                     g_stfrmCurr = frmChild;
+                }
+            }
+            catch (System.Exception exp)
+            {
+                DORTATEC.ErrorsAccess.Write(exp);
+            }
+        }
+        #endregion
+
+        #region 运行应用
+        /// <summary>
+        /// 运行一个应用："app"发送消息，其它启动进程
+        /// </summary>
+        /// <param name="objApp">应用</param>
+        public void RunApp(AppInfo objApp)
+        {
+            try
+            {
+                if (objApp.m_strType.ToLower() == "app")
+                {
+                    string msg = string.Format("<message from=\"VRMap\" to=\"{0}\" command=\"{1}\" id=\"{2}\" para=\"{3}\"></message>", objApp.m_strAppName, objApp.m_strCommond, m_strKw, objApp.m_strPara);
+                    PublicMessage.CallClientMain(msg);
+                }
+                else
+                {
+                    string strPara = "";
+                    if (objApp.m_strPara != "")
+                    {
+                        strPara = string.Format("{0}?ID={1}&{2}={3}", objApp.m_strAppName, m_strKw, objApp.m_strCommond, objApp.m_strPara);
+                    }
+                    else
+                    {
+                        strPara = string.Format("{0}?ID={1}", objApp.m_strAppName, m_strKw);
+                    }
+                    System.Diagnostics.Process.Start(strPara);
                 }
             }
             catch (System.Exception exp)

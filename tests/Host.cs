@@ -140,9 +140,14 @@ namespace DORTATEC.Tests
         }
 
         /// <summary>Calls an event handler the designer wires (name, sender null, empty args).</summary>
-        public static void Handler(object target, string strName)
+        public static void Handler(object target, string strName, object sender = null)
         {
-            target.GetType().GetMethod(strName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+            Type type = target.GetType();
+            while (type.GetMethod(strName, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+            {
+                type = type.BaseType;
+            }
+            type.GetMethod(strName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { sender, EventArgs.Empty });
         }
 
         public static T OpenForm<T>() where T : Form

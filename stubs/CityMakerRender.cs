@@ -185,13 +185,10 @@ namespace Gvitech.CityMaker.RenderControl
         }
     }
 
-    internal class Label : RObject, ILabel
+    // Labels stand at a position of their own.
+    internal abstract class PlacedObject : RObject
     {
         private Vector3 m_pos = new Vector3();
-        public string Text { get; set; }
-        public Color TextColor { get; set; } = Color.White;
-        public string FontName { get; set; }
-        public int FontSize { get; set; } = 12;
 
         public IVector3 Position
         {
@@ -206,22 +203,17 @@ namespace Gvitech.CityMaker.RenderControl
         }
     }
 
-    internal class TerrainImageLabel : RObject, ITerrainImageLabel
+    internal class Label : PlacedObject, ILabel
     {
-        private Vector3 m_pos = new Vector3();
+        public string Text { get; set; }
+        public Color TextColor { get; set; } = Color.White;
+        public string FontName { get; set; }
+        public int FontSize { get; set; } = 12;
+    }
+
+    internal class TerrainImageLabel : PlacedObject, ITerrainImageLabel
+    {
         public string ImageFileName { get; set; }
-
-        public IVector3 Position
-        {
-            get { return Copy(m_pos); }
-            set { m_pos = Copy(value); }
-        }
-
-        public override bool TryGetXY(out double x, out double y)
-        {
-            x = m_pos.X; y = m_pos.Y;
-            return true;
-        }
     }
 
     internal class Terrain3DArrow : RObject, ITerrain3DArrow

@@ -2143,7 +2143,7 @@ namespace DORTATEC.Integration
                 // same folder. Example: "pump.osg" with state "S" gives "pump_S.png".
                 if (strState == "正常")
                 {
-                    strImageName = m_strPicName.ToLower().Replace(".osg", ".png");
+                    strImageName = m_strPicName.ToLower().Replace(".osg", ".png").Replace(".x", ".png");
                     string strPath = string.Format("{0}\\Other\\ImageLabel\\{1}", g_stStr3DResource, strImageName);
                     m_imageLabel.ImageFileName = strPath;
                 }

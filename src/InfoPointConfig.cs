@@ -100,6 +100,9 @@ namespace DORTATEC.Integration
             {
                 //清除树
                 this.treeViewTDGroup.Nodes.Clear();
+                m_hashGroupNode.Clear();
+                m_hashInfoPointNode.Clear();
+                this.ToolStripMenuItemMoveToGroup.DropDownItems.Clear();
                 //获取组
                 DataSet dsGroup = ThreeDDataAccess.Load3DGroupByType("信息点");
                 //信息点类型

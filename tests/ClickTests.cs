@@ -102,6 +102,11 @@ namespace DORTATEC.Tests
             Assert.EndsWith(@"ImageLabel\camera_报警.png", objIP.m_imageLabel.ImageFileName);
             Host.Run(() => objIP.ChangeState("正常"));
             Assert.EndsWith(@"ImageLabel\camera.png", objIP.m_imageLabel.ImageFileName);
+            InfoPoint objDoor = LoadPoint("门禁", "door.x");
+            Host.Run(() => objDoor.ChangeState("报警"));
+            Assert.EndsWith(@"ImageLabel\door_报警.png", objDoor.m_imageLabel.ImageFileName);
+            Host.Run(() => objDoor.ChangeState("正常"));
+            Assert.EndsWith(@"ImageLabel\door.png", objDoor.m_imageLabel.ImageFileName);
         }
 
         [Fact]

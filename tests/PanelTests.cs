@@ -87,6 +87,11 @@ namespace DORTATEC.Tests
             Assert.Equal(new[] { strGroupB, strGroupB }, Points().Select(r => r["GroupGuid"].ToString()));
             TreeNode nodeGroupB = Host.Run(() => tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "B"));
             Assert.Equal(2, Host.Run(() => nodeGroupB.Nodes[0].Nodes.Count));
+            // The rebuilt tree's submenu and lookups hold each group and point once, from the new tree.
+            ToolStripMenuItem mnuMove = (ToolStripMenuItem)Host.Field(controlConfig, "ToolStripMenuItemMoveToGroup");
+            Assert.Equal(new[] { "A", "B" }, Host.Run(() => mnuMove.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray()));
+            Host.Run(() => InfoPointConfig.SelectInfoPoint(strGuid));
+            Assert.Same(Host.Run(() => nodeGroupB.Nodes[0].Nodes.Cast<TreeNode>().Single(n => ((InfoPoint)n.Tag).m_strModelGuid == strGuid)), Host.Run(() => tree.SelectedNode));
 
             Host.Run(() => tree.SelectedNode = nodeGroupB.Nodes[0].Nodes[0]);
             Host.Post(() => Host.Handler(controlConfig, "ToolStripMenuItemDeleteInfoPoint_Click"));

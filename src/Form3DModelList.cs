@@ -89,7 +89,7 @@ namespace DORTATEC.Integration
                     // "tree".
                     itemDst.Text = drData["ModelIcon"].ToString().Replace(".png","");
                     itemDst.Tag = drData;
-                    itemDst.ImageKey = drData["ModelIcon"].ToString();
+                    itemDst.ImageKey = drData["InfoPointType"].ToString() + "\\" + drData["ModelIcon"].ToString();
                     listViewImageList.Items.Add(itemDst);
                 }   
             }
@@ -114,13 +114,16 @@ namespace DORTATEC.Integration
                 foreach (DataRow drData in dsResult.Tables[0].Rows)
                 {
                     // Icons sit in one folder per point type under the resource root; the
-                    // ImageList key is only the file name, so same-named icons of different types
-                    // share one key.
+                    // ImageList key is the type and the file name, so same-named icons of
+                    // different types keep their own pictures. The list holds a copy, so the file
+                    // is released at once.
                     strIconPath = InfoPoint.g_stStr3DResource + "\\Other\\png\\modelico\\" + drData["InfoPointType"].ToString() + "\\" + drData["ModelIcon"].ToString();
                     if (System.IO.File.Exists(strIconPath))
                     {
-                        Image img = Image.FromFile(strIconPath);
-                        imageListIco.Images.Add(drData["ModelIcon"].ToString(), img);
+                        using (Image img = Image.FromFile(strIconPath))
+                        {
+                            imageListIco.Images.Add(drData["InfoPointType"].ToString() + "\\" + drData["ModelIcon"].ToString(), new Bitmap(img));
+                        }
                     }
                     else
                     {
@@ -191,12 +194,12 @@ namespace DORTATEC.Integration
         }
 
         /// <summary>
-        /// Closing only hides the form so the shared instance stays usable; it is never disposed
-        /// here.
+        /// Closing by the user only hides the form so the shared instance stays usable; an
+        /// application exit or shutdown is not cancelled.
         /// </summary>
         private void Form3DModelList_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
     }

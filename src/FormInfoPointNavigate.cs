@@ -554,9 +554,9 @@ namespace DORTATEC.Integration
 
                 if (DialogResult.Yes == MessageBox.Show("你确定要删除吗？", "提示", MessageBoxButtons.YesNo))
                 {
-                    // Only direct child group nodes are deleted one by one here. The selected
-                    // group is deleted afterwards.
-                    foreach (TreeNode node in this.treeViewTDGroup.SelectedNode.Nodes)
+                    // The child groups at every depth are deleted one by one here, each with its
+                    // points in the data layer. The selected group is deleted afterwards.
+                    foreach (TreeNode node in this.treeViewTDGroup.SelectedNode.Nodes.Find("分组", true))
                     {
                         if ("分组" != node.Name)
                         {
@@ -566,6 +566,7 @@ namespace DORTATEC.Integration
                         if (null != drGroup)
                         {
                             ThreeDDataAccess.Delete3DGroup(drGroup["GroupGuid"].ToString());
+                            this.m_hashGroupNode.Remove(drGroup["GroupGuid"].ToString());
                         }
                     }
                     DataRow dr = this.treeViewTDGroup.SelectedNode.Tag as DataRow;
@@ -575,9 +576,16 @@ namespace DORTATEC.Integration
                     }
                     string intailReturn = ThreeDDataAccess.Delete3DGroup(dr["GroupGuid"].ToString());
                     // The node and its lookup entry are removed only when the delete of the
-                    // selected group returns "1".
+                    // selected group returns "1"; the points below it leave the map and the lookups.
                     if ("1" == intailReturn)
                     {
+                        foreach (TreeNode node in this.treeViewTDGroup.SelectedNode.Nodes.Find("信息点", true))
+                        {
+                            InfoPoint m_InfoPoint = (InfoPoint)node.Tag;
+                            m_InfoPoint.SetVisiable(false);
+                            InfoPoint.g_stHash3DInfo.Remove(m_InfoPoint.m_strModelGuid);
+                            this.m_hashInfoPointNode.Remove(m_InfoPoint.m_strModelGuid);
+                        }
                         this.treeViewTDGroup.SelectedNode.Remove();
                         if (this.m_hashGroupNode.ContainsKey(dr["GroupGuid"].ToString()))
                         {
@@ -705,8 +713,12 @@ namespace DORTATEC.Integration
                 string intailReturn = ThreeDDataAccess.DeleteTDInfoPointByGuid(m_InfoPoint.m_strModelGuid);
                 if ("1" == intailReturn)
                 {
-                    // The tree node is removed only after storage reports "1".
+                    // The tree node is removed only after storage reports "1"; the model then
+                    // leaves the map and the point leaves the lookups.
                     this.treeViewTDGroup.SelectedNode.Remove();
+                    m_InfoPoint.SetVisiable(false);
+                    InfoPoint.g_stHash3DInfo.Remove(m_InfoPoint.m_strModelGuid);
+                    this.m_hashInfoPointNode.Remove(m_InfoPoint.m_strModelGuid);
                 }
             }
             catch (Exception ex)
@@ -887,9 +899,10 @@ namespace DORTATEC.Integration
         {
             try
             {
-                // Closing is cancelled and the window is hidden instead, so the shared instance is
-                // never disposed and can be shown again with its tree intact.
-                e.Cancel = true;//取消关闭
+                // Closing by the user is cancelled and the window is hidden instead, so the shared
+                // instance can be shown again with its tree intact. An application exit or shutdown
+                // is not cancelled.
+                e.Cancel = e.CloseReason == CloseReason.UserClosing;//取消关闭
                 this.Hide();
             }
             catch (Exception ex)

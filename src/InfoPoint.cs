@@ -564,6 +564,8 @@ namespace DORTATEC.Integration
                 infoPoint.m_strModelType = strType;
                 infoPoint.m_strGroupGuid = strGroupGuid;
                 infoPoint.m_strPicName = strImageName;
+                infoPoint.m_dViewDistance = dMaxVisibleDistance;
+                infoPoint.m_dMinViewDistance = dMinVisibleDistance;
 
                 //加载属性到链表
                 if (!g_stHash3DInfo.ContainsKey(infoPoint.m_strModelGuid))
@@ -835,9 +837,12 @@ namespace DORTATEC.Integration
                 for (int i = 0; i < dxh; i++)
                 {
                     Gvitech.CityMaker.RenderControl.IPosition position = new Gvitech.CityMaker.RenderControl.Position();
+                    // Two devices one above the other keep the arrows over the first one.
+                    position.X = position1.X;
+                    position.Y = position1.Y;
 
                     //计算水平角度
-                    if (position2.X > position1.X && position2.Y > position1.Y)
+                    if (position2.X >= position1.X && position2.Y > position1.Y)
                     {
                         position.X = i * (dJLC) + position1.X;
                         position.Y = i * (dJLCC) + position1.Y;
@@ -845,21 +850,21 @@ namespace DORTATEC.Integration
                         // da2. Example: 53.13° from X gives a heading of 36.87°.
                         position.Heading = 90 - da2;
                     }
-                    if (position2.X < position1.X && position2.Y < position1.Y)
+                    if (position2.X <= position1.X && position2.Y < position1.Y)
                     {
 
                         position.X = position1.X - i * (dJLC);
                         position.Y = position1.Y - i * (dJLCC);
                         position.Heading = -90 - da2;
                     }
-                    if (position2.X > position1.X && position2.Y < position1.Y)
+                    if (position2.X > position1.X && position2.Y <= position1.Y)
                     {
                         position.X = i * (dJLC) + position1.X;
                         position.Y = position1.Y - i * (dJLCC);
                         position.Heading = 90 + da2;
                     }
 
-                    if (position2.X < position1.X && position2.Y > position1.Y)
+                    if (position2.X < position1.X && position2.Y >= position1.Y)
                     {
                         position.X = position1.X - i * (dJLC);
                         position.Y = i * (dJLCC) + position1.Y;
@@ -938,11 +943,15 @@ namespace DORTATEC.Integration
                     }
                 }
 
-                // A name that is already stored keeps its first list. The arrows drawn in this
-                // call are then not held in the table, and DeleteLine cannot reach them.
+                // A name that is already stored gets the arrows drawn in this call added to its
+                // list, so DeleteLine removes them all.
                 if (!g_stHash3DArrow.ContainsKey(strLineName))
                 {
                     g_stHash3DArrow.Add(strLineName, listArrow);
+                }
+                else
+                {
+                    (g_stHash3DArrow[strLineName] as List<ITerrain3DArrow>).AddRange(listArrow);
                 }
             }
             catch (System.Exception exp)
@@ -1739,12 +1748,12 @@ namespace DORTATEC.Integration
             {
                 DORTATEC.PublicDelegate.ShowWindowDelegate myShowDelegate = null;
 
-                // The alarm icon is created on the UI thread, and only once while it exists.
-                // AccessAlarm deletes it.
+                // The alarm icon is created on the UI thread, and only once while it exists, over
+                // a built model (a point hidden by default has none). AccessAlarm deletes it.
                 PublicMessage.g_stPublicControl.Invoke(myShowDelegate = () =>
                 {
                     //报警图标
-                    if (m_imageLabelAlarm == null)
+                    if (m_imageLabelAlarm == null && m_modelPoint != null)
                     {
                         m_imageLabelAlarm = TextLabel.CreateImageLabel(m_modelPoint.Envelope.Center.X, m_modelPoint.Envelope.Center.Y, m_modelPoint.Envelope.MaxZ, 5000, 0, "报警.gif");
                     }

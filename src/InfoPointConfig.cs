@@ -75,10 +75,13 @@ namespace DORTATEC.Integration
                     strImagePath = InfoPoint.g_stStr3DResource + @"\Other\png\modelico\" + row["InfoPointType"].ToString()  +"\\"+ row["ModelIcon"].ToString();
                     if (File.Exists(strImagePath))
                     {
-                        objImage = Image.FromFile(strImagePath);
-                        // Images are keyed by the icon file name. InitTabList passes the same name
-                        // as the key, so the tab lists can find their pictures.
-                        this.imageListModuleIco.Images.Add(row["ModelIcon"].ToString(), objImage);
+                        // Images are keyed by the type and the icon file name. InitTabList passes
+                        // the same key, so the tab lists can find their pictures. The list holds a
+                        // copy, so the file is released at once.
+                        using (objImage = Image.FromFile(strImagePath))
+                        {
+                            this.imageListModuleIco.Images.Add(row["InfoPointType"].ToString() + "\\" + row["ModelIcon"].ToString(), new Bitmap(objImage));
+                        }
                     }
                     else
                     {
@@ -341,8 +344,8 @@ namespace DORTATEC.Integration
                         foreach (DataRow row in dsImageList.Tables[0].Rows)
                         {
                             // The item text is the file name without ".png". The image key is the
-                            // full file name, matching the keys added in InitImageList.
-                            controlTabList.AddItem(row["ModelIcon"].ToString().Replace(".png",""), row["ModelIcon"].ToString(), row);
+                            // type and the full file name, matching the keys added in InitImageList.
+                            controlTabList.AddItem(row["ModelIcon"].ToString().Replace(".png",""), row["InfoPointType"].ToString() + "\\" + row["ModelIcon"].ToString(), row);
                         }
                     }
                 }
@@ -381,6 +384,25 @@ namespace DORTATEC.Integration
             catch (System.Exception ex)
             {
                 DORTATEC.ErrorsAccess.Write(ex);
+            }
+        }
+
+        /** 通过信息点guid获取树节点 **/
+        public static TreeNode GetNodeInfoPointByGuid(string strInfoPointGuid)
+        {
+            try
+            {
+                // Null until a control has loaded, or when the guid has no tree node.
+                if (g_stControlIPConfig == null)
+                {
+                    return null;
+                }
+                return g_stControlIPConfig.m_hashInfoPointNode[strInfoPointGuid] as TreeNode;
+            }
+            catch (System.Exception ex)
+            {
+                DORTATEC.ErrorsAccess.Write(ex);
+                return null;
             }
         }
 
@@ -712,9 +734,9 @@ namespace DORTATEC.Integration
                 if (DialogResult.Yes == MessageBox.Show("你确定要删除吗？", "提示", MessageBoxButtons.YesNo))
                 {
                     DataRow row;
-                    // Only the direct child groups of the selected node are deleted. Deeper
-                    // descendants are not walked.
-                    foreach (TreeNode node in treeViewTDGroup.SelectedNode.Nodes)
+                    // The child groups at every depth are deleted first; the data layer deletes
+                    // each group's points with it.
+                    foreach (TreeNode node in treeViewTDGroup.SelectedNode.Nodes.Find("分组", true))
                     {
                         if (node.Name == "分组")
                         {
@@ -722,6 +744,7 @@ namespace DORTATEC.Integration
                             if (row != null)
                             {
                                 ThreeDDataAccess.Delete3DGroup(row["GroupGuid"].ToString());
+                                m_hashGroupNode.Remove(row["GroupGuid"].ToString());
                             }
                         }
                     }
@@ -734,6 +757,14 @@ namespace DORTATEC.Integration
                     // The node is removed unless the data layer returns "-1".
                     if (strResult != "-1")
                     {
+                        // The points below the group leave the map and the lookups.
+                        foreach (TreeNode node in treeViewTDGroup.SelectedNode.Nodes.Find("信息点", true))
+                        {
+                            InfoPoint objIP = (InfoPoint)node.Tag;
+                            objIP.SetVisiable(false);
+                            InfoPoint.g_stHash3DInfo.Remove(objIP.m_strModelGuid);
+                            m_hashInfoPointNode.Remove(objIP.m_strModelGuid);
+                        }
                         treeViewTDGroup.SelectedNode.Remove();
                         if (m_hashGroupNode.ContainsKey(rowParent["GroupGuid"].ToString()))
                         {
@@ -919,11 +950,14 @@ namespace DORTATEC.Integration
                     return;
                 }
                 string strRst = ThreeDDataAccess.DeleteTDInfoPointByGuid(objIP.m_strModelGuid);
-                // The node is removed only when the data layer returns "1". Its entry in the guid
-                // lookup and the global table stays.
+                // The node is removed only when the data layer returns "1"; the model then leaves
+                // the map and the point leaves the guid lookup and the global table.
                 if ("1" == strRst)
                 {
                     treeViewTDGroup.SelectedNode.Remove();
+                    objIP.SetVisiable(false);
+                    InfoPoint.g_stHash3DInfo.Remove(objIP.m_strModelGuid);
+                    m_hashInfoPointNode.Remove(objIP.m_strModelGuid);
                 }
             }
             catch (System.Exception ex)
@@ -1173,9 +1207,10 @@ namespace DORTATEC.Integration
                             }
                             nodeType.Nodes.Add(node1);
                             // Hiding and then showing runs both paths of SetVisiable, so the new
-                            // model is shown afresh whatever its visibility state was before.
+                            // model is shown afresh whatever its visibility state was before; it
+                            // stays hidden when its node is unchecked.
                             objIP.SetVisiable(false);
-                            objIP.SetVisiable(true);
+                            objIP.SetVisiable(node1.Checked);
                         }
                     }
                     else
@@ -1237,9 +1272,9 @@ namespace DORTATEC.Integration
                         }
                         nodeType.Nodes.Add(node1);
                         // Same hide-then-show sequence as the other add branch, so the model is
-                        // shown afresh in the scene.
+                        // shown afresh in the scene when its node is checked.
                         objIP.SetVisiable(false);
-                        objIP.SetVisiable(true);
+                        objIP.SetVisiable(node1.Checked);
                     }
 
                 }

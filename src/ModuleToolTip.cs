@@ -538,12 +538,18 @@ namespace DORTATEC.Integration
                     return;
                 }
                 //删除信息点数据
-                if ("1" == ThreeDDataAccess.DeleteTDInfoPointByGuid(m_objInfoPoint.m_strModelGuid))
+                if ("1" != ThreeDDataAccess.DeleteTDInfoPointByGuid(m_objInfoPoint.m_strModelGuid))
                 {
-                    InfoPoint.g_stHash3DInfo.Remove(m_objInfoPoint.m_strModelGuid);
+                    return;
                 }
+                InfoPoint.g_stHash3DInfo.Remove(m_objInfoPoint.m_strModelGuid);
                 //删除树节点
                 TreeNode objNode = FormInfoPointNavigate.GetNodeInfoPointByGuid(m_objInfoPoint.m_strModelGuid);
+                if (null != objNode)
+                {
+                    objNode.Remove();
+                }
+                objNode = InfoPointConfig.GetNodeInfoPointByGuid(m_objInfoPoint.m_strModelGuid);
                 if (null != objNode)
                 {
                     objNode.Remove();
@@ -596,6 +602,15 @@ namespace DORTATEC.Integration
                 components.Dispose();
             }
             base.Dispose(disposing);
+            // The icon images read from files in InitImageResoures are released with the form.
+            foreach (Image image in new Image[] { m_imageFormBackGround, m_imagePingYiHover, m_imagePintYiLeave, m_imageSuoFangHover, m_imageSuoFangLeave,
+                m_imageXuanZhuanHover, m_imageXuanZhuanLeave, m_imageDeleteHover, m_imageDeleteLeave, m_imageEditHover, m_imageEditLeave })
+            {
+                if (disposing && image != null)
+                {
+                    image.Dispose();
+                }
+            }
         }
 
         #region Windows Form Designer generated code

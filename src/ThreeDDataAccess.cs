@@ -358,11 +358,12 @@ namespace DORTATEC
         }
 
         /// <summary>
-        /// 删除分组
+        /// 删除分组（连同组内信息点）
         /// </summary>
         public static string Delete3DGroup(string strGuid)
         {
-            return ExecuteNonQuery("DELETE FROM TD_InfoPointGroup WHERE GroupGuid = @GroupGuid", "@GroupGuid", strGuid);
+            return ExecuteNonQuery("DELETE FROM TD_InfoPoint WHERE GroupGuid = @GroupGuid; "
+                + "DELETE FROM TD_InfoPointGroup WHERE GroupGuid = @GroupGuid", "@GroupGuid", strGuid);
         }
 
         /// <summary>

@@ -92,6 +92,13 @@ namespace DORTATEC.Tests
             Assert.False(PlayShanInfoPoint.g_hashPlanShan.ContainsKey(objIP.m_strModelGuid));
             Assert.Equal(gviViewportMask.gviView0, objIP.m_rModelPoint.VisibleMask);
             Assert.Equal(new[] { "<message from=\"VRMap\" to=\"VRMap\" command=\"runmotion\" id=\"clear1\" para=\"\"></message>" }, Host.TakeMessages());
+
+            // A point hidden by default has no model yet: its alarm still flies and sends the motion.
+            InfoPoint objHidden = Host.Load(Host.StorePoint("隐", "监控", "camera.osg", 0, 0, "", "h", "", "", "alarm2", "", "0"));
+            objHidden.m_strCurrViewPoint = "7,8,50,0,0,0";
+            Host.Run(() => objHidden.Alarm());
+            Assert.True(Host.WaitFor(() => InfoPoint.GetCurrent3DViewPoint() == "7.00,8.00,50.00,0.00,0.00,0.00", 8000));
+            Assert.Equal(new[] { "<message from=\"VRMap\" to=\"VRMap\" command=\"runmotion\" id=\"alarm2\" para=\"\"></message>" }, Host.TakeMessages());
         }
 
         [Fact]

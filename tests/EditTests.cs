@@ -48,14 +48,21 @@ namespace DORTATEC.Tests
         public void PopupDeleteRemovesThePoint()
         {
             Host.UseNewDataBase();
-            string strGuid = Host.StorePoint("门", "门禁", "door.x", 0, 0);
+            string strGroup = Guid.NewGuid().ToString();
+            ThreeDDataAccess.Add3DGroup(strGroup, "分组", Guid.Empty.ToString(), "信息点", "0");
+            string strGuid = Host.StorePoint("门", "门禁", "door.x", 0, 0, "", "kw", strGroup);
             InfoPoint objIP = Host.Load(strGuid);
+            InfoPointConfig controlConfig = PanelTests.ShowConfigPanel();
+            TreeView tree = (TreeView)Host.Field(controlConfig, "treeViewTDGroup");
             ModuleToolTip frmPopup = OpenPopup(objIP);
             Host.Post(() => Host.Handler(frmPopup, "pictureBoxDelete_Click"));
             Assert.True(Host.AnswerMessageBox(DialogResult.Yes));
             Assert.True(Host.WaitFor(() => Row(strGuid) == null));
             Assert.False(InfoPoint.g_stHash3DInfo.ContainsKey(strGuid));
             Assert.Equal(gviViewportMask.gviViewNone, objIP.m_rModelPoint.VisibleMask);
+            // The config panel shown beside the map no longer lists it.
+            Assert.Empty(Host.Run(() => tree.Nodes.Find("信息点", true)));
+            Host.Run(() => controlConfig.Dispose());
         }
 
         /// <summary>Alt-click: a copy is placed by the next click and stored through the config form ("添加").</summary>
@@ -65,6 +72,8 @@ namespace DORTATEC.Tests
             Host.UseNewDataBase();
             string strGuid = Host.StorePoint("原点", "监控", "camera.osg", 0, 0, "", "kw", "g9");
             InfoPoint objIP = Host.Load(strGuid);
+            objIP.m_dViewDistance = 500;
+            objIP.m_dMinViewDistance = 5;
             Host.Run(() => objIP.LeftMouseClickEdit(new Point(100, 100), gviModKeyMask.gviModKeyMaskAlt));
             Host.Run(() => Host.Map.ClickAt(50, 20));
             FormInfoPointConfig frmConfig = Host.OpenForm<FormInfoPointConfig>();
@@ -84,8 +93,9 @@ namespace DORTATEC.Tests
             Assert.Equal("添加", strEvent);
             Assert.True(frmConfig.IsDisposed);
             DataRow row = Row(objCopy.m_strModelGuid);
-            Assert.Equal(new[] { "副本", "50", "20", "g9", "camera.osg", "监控" },
-                new[] { "Device3DModelMark", "Device3DX", "Device3DY", "GroupGuid", "ImageName", "Model3DType" }.Select(c => row[c].ToString()));
+            // The copy keeps the source's view range.
+            Assert.Equal(new[] { "副本", "50", "20", "g9", "camera.osg", "监控", "500", "5" },
+                new[] { "Device3DModelMark", "Device3DX", "Device3DY", "GroupGuid", "ImageName", "Model3DType", "MaxViewRange", "MixViewRange" }.Select(c => row[c].ToString()));
         }
 
         /// <summary>Editing a stored point ("修改") changes its row, its tree node and its label on the map.</summary>

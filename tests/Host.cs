@@ -108,12 +108,12 @@ namespace DORTATEC.Tests
 
         /// <summary>Stores a point in the current database and returns its guid.</summary>
         public static string StorePoint(string strName, string strType, string strModel, double dX, double dY,
-            string strSetting = "", string strKw = "kw", string strGroupGuid = "", string strObsPoint = "", string strAlarm = "", string strAccessAlarm = "")
+            string strSetting = "", string strKw = "kw", string strGroupGuid = "", string strObsPoint = "", string strAlarm = "", string strAccessAlarm = "", string strDefaultShow = "1")
         {
             string strGuid = Guid.NewGuid().ToString();
             Assert.Equal("1", ThreeDDataAccess.Insert3DInfoPoint(strGuid, strName, dX.ToString(), dY.ToString(), "0", "150", "0",
                 "1,0,0", "0,1,0", "0,0,1", strModel, strType, strObsPoint, strSetting, strKw, strGroupGuid,
-                ColorTranslator.ToWin32(Color.Red).ToString(), "15", "微软雅黑", "1", "1", "1", strAlarm, strAccessAlarm, "0,0,1"));
+                ColorTranslator.ToWin32(Color.Red).ToString(), "15", "微软雅黑", strDefaultShow, "1", "1", strAlarm, strAccessAlarm, "0,0,1"));
             return strGuid;
         }
 

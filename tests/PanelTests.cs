@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DAControl;
 using DORTATEC.Integration;
+using Gvitech.CityMaker.RenderControl;
 using Xunit;
 
 namespace DORTATEC.Tests
@@ -93,10 +95,36 @@ namespace DORTATEC.Tests
             Host.Run(() => InfoPointConfig.SelectInfoPoint(strGuid));
             Assert.Same(Host.Run(() => nodeGroupB.Nodes[0].Nodes.Cast<TreeNode>().Single(n => ((InfoPoint)n.Tag).m_strModelGuid == strGuid)), Host.Run(() => tree.SelectedNode));
 
-            Host.Run(() => tree.SelectedNode = nodeGroupB.Nodes[0].Nodes[0]);
+            InfoPoint objDeleted = Host.Run(() => (InfoPoint)(tree.SelectedNode = nodeGroupB.Nodes[0].Nodes[0]).Tag);
             Host.Post(() => Host.Handler(controlConfig, "ToolStripMenuItemDeleteInfoPoint_Click"));
             Assert.True(Host.AnswerMessageBox(DialogResult.Yes));
             Assert.True(Host.WaitFor(() => Points().Length == 1));
+            // The deleted point also leaves the map and the lookups.
+            Assert.Equal(gviViewportMask.gviViewNone, objDeleted.m_rModelPoint.VisibleMask);
+            Assert.False(InfoPoint.g_stHash3DInfo.ContainsKey(objDeleted.m_strModelGuid));
+            Host.Run(() => controlConfig.Dispose());
+        }
+
+        /// <summary>Deleting a group deletes the groups below it at every depth and their points, which leave the map.</summary>
+        [Fact]
+        public void GroupDeleteRemovesSubgroupsAndPointsAtEveryDepth()
+        {
+            Host.UseNewDataBase();
+            string strA = Guid.NewGuid().ToString(), strB = Guid.NewGuid().ToString(), strC = Guid.NewGuid().ToString();
+            ThreeDDataAccess.Add3DGroup(strA, "A", Guid.Empty.ToString(), "信息点", "0");
+            ThreeDDataAccess.Add3DGroup(strB, "B", strA, "信息点", "0");
+            ThreeDDataAccess.Add3DGroup(strC, "C", strB, "信息点", "0");
+            InfoPoint objIP = Host.Load(Host.StorePoint("点", "监控", "camera.osg", 3, 4, "", "kw", strC));
+            InfoPointConfig controlConfig = ShowConfigPanel();
+            TreeView tree = (TreeView)Host.Field(controlConfig, "treeViewTDGroup");
+            Host.Run(() => tree.SelectedNode = tree.Nodes[0]);
+            Host.Post(() => Host.Handler(controlConfig, "ToolStripMenuItemDelete_Click"));
+            Assert.True(Host.AnswerMessageBox(DialogResult.Yes));
+            Assert.True(Host.WaitFor(() => tree.Nodes.Count == 0));
+            Assert.Empty(ThreeDDataAccess.Load3DGroupByType("信息点").Tables[0].Rows);
+            Assert.Empty(Points());
+            Assert.Equal(gviViewportMask.gviViewNone, objIP.m_rModelPoint.VisibleMask);
+            Assert.False(InfoPoint.g_stHash3DInfo.ContainsKey(objIP.m_strModelGuid));
             Host.Run(() => controlConfig.Dispose());
         }
 
@@ -137,6 +165,11 @@ namespace DORTATEC.Tests
             // Closing the list only hides it.
             Host.Run(() => frmNavigate.Close());
             Assert.False(frmNavigate.IsDisposed);
+            // An application exit is not held up by the model list.
+            FormClosingEventArgs args = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            Host.Run(() => typeof(Form3DModelList).GetMethod("Form3DModelList_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Form3DModelList.CreateModelList(""), new object[] { null, args }));
+            Assert.False(args.Cancel);
         }
     }
 }

@@ -264,7 +264,7 @@ namespace DORTATEC.Integration
 
                 string strGuid;
                 //创建信息点节点
-                InfoPoint m_InfoPoint;
+                InfoPoint objInfoPoint;
                 TreeNode nodeModel;
                 foreach (DataRow rowmodel in arrRowModel)
                 {
@@ -275,23 +275,23 @@ namespace DORTATEC.Integration
                     {
                         continue;
                     }
-                    m_InfoPoint = InfoPoint.g_stHash3DInfo[strGuid] as InfoPoint;
-                    if (null == m_InfoPoint)
+                    objInfoPoint = InfoPoint.g_stHash3DInfo[strGuid] as InfoPoint;
+                    if (null == objInfoPoint)
                     {
                         continue;
                     }
                     //创建信息点节点
                     nodeModel = new TreeNode();
-                    nodeModel.Text = m_InfoPoint.m_strModelName;
+                    nodeModel.Text = objInfoPoint.m_strModelName;
                     // The tag holds the InfoPoint object. The click, check, edit and delete
                     // handlers all cast it back from here.
-                    nodeModel.Tag = m_InfoPoint;
+                    nodeModel.Tag = objInfoPoint;
                     nodeModel.Name = "信息点";
                     nodeModel.ImageIndex = 1;
                     nodeModel.SelectedImageIndex = nodeModel.ImageIndex;
                     // Points flagged to show by default start out checked. All others start
                     // unchecked.
-                    if (m_InfoPoint.m_bDefaultShow)
+                    if (objInfoPoint.m_bDefaultShow)
                     {
                         nodeModel.Checked = true;
                     }
@@ -465,10 +465,10 @@ namespace DORTATEC.Integration
                     }
                     //添加到数据库中数据
                     string strGuid = Guid.NewGuid().ToString();
-                    string intailReturn = ThreeDDataAccess.Add3DGroup(strGuid, frmThirdDGroupConfig.m_strGroupName, Guid.Empty.ToString(), "信息点", frmThirdDGroupConfig.m_strIndex);
+                    string strResult = ThreeDDataAccess.Add3DGroup(strGuid, frmThirdDGroupConfig.m_strGroupName, Guid.Empty.ToString(), "信息点", frmThirdDGroupConfig.m_strIndex);
                     // Only the return value "1" counts as success. Any other result leaves the
                     // tree unchanged.
-                    if ("1" == intailReturn)
+                    if ("1" == strResult)
                     {
                         // The group is read back from storage so the node's tag holds the stored
                         // row, matching the nodes built at load time.
@@ -508,8 +508,8 @@ namespace DORTATEC.Integration
                     }
                     //添加到数据库中数据
                     string strGuid = Guid.NewGuid().ToString();
-                    string intailReturn = ThreeDDataAccess.Add3DGroup(strGuid, frmThirdDGroupConfig.m_strGroupName, dr["GroupGuid"].ToString(), "信息点", frmThirdDGroupConfig.m_strIndex);
-                    if ("1" == intailReturn)
+                    string strResult = ThreeDDataAccess.Add3DGroup(strGuid, frmThirdDGroupConfig.m_strGroupName, dr["GroupGuid"].ToString(), "信息点", frmThirdDGroupConfig.m_strIndex);
+                    if ("1" == strResult)
                     {
                         DataSet dsReturn = ThreeDDataAccess.Get3DGroupByGuid(strGuid);
                         if (null == dsReturn || 0 == dsReturn.Tables.Count || 0 == dsReturn.Tables[0].Rows.Count)
@@ -574,17 +574,17 @@ namespace DORTATEC.Integration
                     {
                         return;
                     }
-                    string intailReturn = ThreeDDataAccess.Delete3DGroup(dr["GroupGuid"].ToString());
+                    string strResult = ThreeDDataAccess.Delete3DGroup(dr["GroupGuid"].ToString());
                     // The node and its lookup entry are removed only when the delete of the
                     // selected group returns "1"; the points below it leave the map and the lookups.
-                    if ("1" == intailReturn)
+                    if ("1" == strResult)
                     {
                         foreach (TreeNode node in this.treeViewTDGroup.SelectedNode.Nodes.Find("信息点", true))
                         {
-                            InfoPoint m_InfoPoint = (InfoPoint)node.Tag;
-                            m_InfoPoint.SetVisiable(false);
-                            InfoPoint.g_stHash3DInfo.Remove(m_InfoPoint.m_strModelGuid);
-                            this.m_hashInfoPointNode.Remove(m_InfoPoint.m_strModelGuid);
+                            InfoPoint objInfoPoint = (InfoPoint)node.Tag;
+                            objInfoPoint.SetVisiable(false);
+                            InfoPoint.g_stHash3DInfo.Remove(objInfoPoint.m_strModelGuid);
+                            this.m_hashInfoPointNode.Remove(objInfoPoint.m_strModelGuid);
                         }
                         this.treeViewTDGroup.SelectedNode.Remove();
                         if (this.m_hashGroupNode.ContainsKey(dr["GroupGuid"].ToString()))
@@ -641,8 +641,8 @@ namespace DORTATEC.Integration
                 }
 
                 //修改分组数据到数据库中
-                string Return = ThreeDDataAccess.Edit3DGroup(drEdit["GroupGuid"].ToString(), frmThirdDGroupConfigEdit.m_strGroupName, frmThirdDGroupConfigEdit.m_strIndex);
-                if ("1" == Return)
+                string strResult = ThreeDDataAccess.Edit3DGroup(drEdit["GroupGuid"].ToString(), frmThirdDGroupConfigEdit.m_strGroupName, frmThirdDGroupConfigEdit.m_strIndex);
+                if ("1" == strResult)
                 {
                     //修改节点数据
                     this.treeViewTDGroup.SelectedNode.Text = frmThirdDGroupConfigEdit.m_strGroupName;
@@ -705,20 +705,20 @@ namespace DORTATEC.Integration
                 {
                     return;
                 }
-                InfoPoint m_InfoPoint = this.treeViewTDGroup.SelectedNode.Tag as InfoPoint;
-                if (null == m_InfoPoint)
+                InfoPoint objInfoPoint = this.treeViewTDGroup.SelectedNode.Tag as InfoPoint;
+                if (null == objInfoPoint)
                 {
                     return;
                 }
-                string intailReturn = ThreeDDataAccess.DeleteTDInfoPointByGuid(m_InfoPoint.m_strModelGuid);
-                if ("1" == intailReturn)
+                string strResult = ThreeDDataAccess.DeleteTDInfoPointByGuid(objInfoPoint.m_strModelGuid);
+                if ("1" == strResult)
                 {
                     // The tree node is removed only after storage reports "1"; the model then
                     // leaves the map and the point leaves the lookups.
                     this.treeViewTDGroup.SelectedNode.Remove();
-                    m_InfoPoint.SetVisiable(false);
-                    InfoPoint.g_stHash3DInfo.Remove(m_InfoPoint.m_strModelGuid);
-                    this.m_hashInfoPointNode.Remove(m_InfoPoint.m_strModelGuid);
+                    objInfoPoint.SetVisiable(false);
+                    InfoPoint.g_stHash3DInfo.Remove(objInfoPoint.m_strModelGuid);
+                    this.m_hashInfoPointNode.Remove(objInfoPoint.m_strModelGuid);
                 }
             }
             catch (Exception ex)
@@ -737,13 +737,13 @@ namespace DORTATEC.Integration
                 {
                     return;
                 }
-                InfoPoint m_InfoPoint = this.treeViewTDGroup.SelectedNode.Tag as InfoPoint;
-                if (null == m_InfoPoint)
+                InfoPoint objInfoPoint = this.treeViewTDGroup.SelectedNode.Tag as InfoPoint;
+                if (null == objInfoPoint)
                 {
                     return;
                 }
                 //创建界面
-                FormInfoPointConfig frmThirdDConfig = new FormInfoPointConfig(m_InfoPoint);
+                FormInfoPointConfig frmThirdDConfig = new FormInfoPointConfig(objInfoPoint);
                 frmThirdDConfig.TopMost = true;
                 frmThirdDConfig.StartPosition = FormStartPosition.CenterScreen;
                 frmThirdDConfig.Show();
@@ -770,12 +770,12 @@ namespace DORTATEC.Integration
                 {
                     return;
                 }
-                InfoPoint m_InfoPoint = e.Node.Tag as InfoPoint;
-                if (null == m_InfoPoint)
+                InfoPoint objInfoPoint = e.Node.Tag as InfoPoint;
+                if (null == objInfoPoint)
                 {
                     return;
                 }
-                m_InfoPoint.FlyToInfoPoint();
+                objInfoPoint.FlyToInfoPoint();
             }
             catch (Exception ex)
             {
@@ -819,14 +819,14 @@ namespace DORTATEC.Integration
                     return;
                 }
                 //是否系点击单个模型
-                InfoPoint m_InfoPoint = e.Node.Tag as InfoPoint;
-                if (null == m_InfoPoint)
+                InfoPoint objInfoPoint = e.Node.Tag as InfoPoint;
+                if (null == objInfoPoint)
                 {
                     return;
                 }
                 // Leaf nodes carry out the real show or hide on the InfoPoint whose state follows
                 // the checkbox.
-                m_InfoPoint.SetVisiable(e.Node.Checked);
+                objInfoPoint.SetVisiable(e.Node.Checked);
             }
             catch (Exception ex)
             {

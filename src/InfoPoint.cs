@@ -718,8 +718,8 @@ namespace DORTATEC.Integration
                 Gvitech.CityMaker.Math.IVector3 vecPosition;
                 Gvitech.CityMaker.Math.IEulerAngle angle;
                 g_stAxRenderControl3DMap.Camera.GetCamera(out vecPosition, out angle);
-                string strPosition = string.Format("{0},{1},{2}", Convert.ToDouble(vecPosition.X).ToString("0.00"), Convert.ToDouble(vecPosition.Y).ToString("0.00"), Convert.ToDouble(vecPosition.Z).ToString("0.00"));
-                string strAngle = string.Format("{0},{1},{2}", Convert.ToDouble(angle.Heading).ToString("0.00"), Convert.ToDouble(angle.Tilt).ToString("0.00"), Convert.ToDouble(angle.Roll).ToString("0.00"));
+                string strPosition = string.Format("{0},{1},{2}", vecPosition.X.ToString("0.00"), vecPosition.Y.ToString("0.00"), vecPosition.Z.ToString("0.00"));
+                string strAngle = string.Format("{0},{1},{2}", angle.Heading.ToString("0.00"), angle.Tilt.ToString("0.00"), angle.Roll.ToString("0.00"));
                 return strPosition + "," + strAngle;
             }
             catch (System.Exception exp)
@@ -1217,15 +1217,15 @@ namespace DORTATEC.Integration
                 }
 
                 //偏移
-                string[] iPostion = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] strOffsets = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
                 double dX = 0;
                 double dY = 0;
                 double dZ = 0;
-                if (iPostion.Length == 3)
+                if (strOffsets.Length == 3)
                 {
-                    double.TryParse(iPostion[0].Trim(), out dX);
-                    double.TryParse(iPostion[1].Trim(), out dY);
-                    double.TryParse(iPostion[2].Trim(), out dZ);
+                    double.TryParse(strOffsets[0].Trim(), out dX);
+                    double.TryParse(strOffsets[1].Trim(), out dY);
+                    double.TryParse(strOffsets[2].Trim(), out dZ);
                 }
                 //文字标签
                 if (m_bLabelShow)
@@ -1264,15 +1264,15 @@ namespace DORTATEC.Integration
                 }
 
                 //计算偏移
-                string[] iPostion = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] strOffsets = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
                 double dX = 0;
                 double dY = 0;
                 double dZ = 0;
-                if (iPostion.Length == 3)
+                if (strOffsets.Length == 3)
                 {
-                    double.TryParse(iPostion[0].Trim(), out dX);
-                    double.TryParse(iPostion[1].Trim(), out dY);
-                    double.TryParse(iPostion[2].Trim(), out dZ);
+                    double.TryParse(strOffsets[0].Trim(), out dX);
+                    double.TryParse(strOffsets[1].Trim(), out dY);
+                    double.TryParse(strOffsets[2].Trim(), out dZ);
                 }
                 m_textLabel = TextLabel.CreateLabel(m_strModelName, m_colorText, m_strFontName, m_iTextSize, m_modelPoint.Envelope.Center.X + dX + iX, m_modelPoint.Envelope.Center.Y + dY + iY, m_modelPoint.Envelope.MaxZ + dZ + iZ);
                 m_textLabel.MinVisibleDistance = m_dMinViewDistance;
@@ -1300,15 +1300,15 @@ namespace DORTATEC.Integration
                     m_imageLabel = null;
                 }
                 //计算偏移
-                string[] iPostion = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] strOffsets = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
                 double dX = 0;
                 double dY = 0;
                 double dZ = 0;
-                if (iPostion.Length == 3)
+                if (strOffsets.Length == 3)
                 {
-                    double.TryParse(iPostion[0].Trim(), out dX);
-                    double.TryParse(iPostion[1].Trim(), out dY);
-                    double.TryParse(iPostion[2].Trim(), out dZ);
+                    double.TryParse(strOffsets[0].Trim(), out dX);
+                    double.TryParse(strOffsets[1].Trim(), out dY);
+                    double.TryParse(strOffsets[2].Trim(), out dZ);
                 }
                 // The name is lower-cased first, so "Pump.X" becomes "pump.png". The ".X" replace
                 // can never match after ToLower.
@@ -1849,11 +1849,11 @@ namespace DORTATEC.Integration
                 double dTilt = double.Parse(strViewPosition[4]);
                 double dRoll = double.Parse(strViewPosition[5]);
 
-                Gvitech.CityMaker.Math.IVector3 iv31 = new Vector3();
-                iv31.Set(dX, dY, dZ);
-                Gvitech.CityMaker.Math.IEulerAngle ie1 = new EulerAngle();
-                ie1.Set(dHeading, dTilt, dRoll);
-                g_stAxRenderControl3DMap.Camera.LookAt(iv31, 0, ie1);
+                Gvitech.CityMaker.Math.IVector3 vecPosition = new Vector3();
+                vecPosition.Set(dX, dY, dZ);
+                Gvitech.CityMaker.Math.IEulerAngle angle = new EulerAngle();
+                angle.Set(dHeading, dTilt, dRoll);
+                g_stAxRenderControl3DMap.Camera.LookAt(vecPosition, 0, angle);
             }
             catch (System.Exception exp)
             {
@@ -1909,11 +1909,11 @@ namespace DORTATEC.Integration
                 double dTilt = double.Parse(strViewPosition[4]);
                 double dRoll = double.Parse(strViewPosition[5]);
 
-                Gvitech.CityMaker.Math.IVector3 iv31 = new Vector3();
-                iv31.Set(dX, dY, dZ);
-                Gvitech.CityMaker.Math.IEulerAngle ie1 = new EulerAngle();
-                ie1.Set(dHeading, dTilt, dRoll);
-                g_stAxRenderControl3DMap.Camera.LookAt(iv31, 0, ie1);
+                Gvitech.CityMaker.Math.IVector3 vecPosition = new Vector3();
+                vecPosition.Set(dX, dY, dZ);
+                Gvitech.CityMaker.Math.IEulerAngle angle = new EulerAngle();
+                angle.Set(dHeading, dTilt, dRoll);
+                g_stAxRenderControl3DMap.Camera.LookAt(vecPosition, 0, angle);
             }
             catch (System.Exception exp)
             {
@@ -1965,15 +1965,15 @@ namespace DORTATEC.Integration
                 m_rModelPoint.Position = iv3Position;
                 m_rModelPoint.VisibleMask = Gvitech.CityMaker.RenderControl.gviViewportMask.gviView0;
 
-                string[] iPostion = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] strOffsets = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
                 double dXLabel = 0;
                 double dYLabel = 0;
                 double dZLabel = 0;
-                if (iPostion.Length == 3)
+                if (strOffsets.Length == 3)
                 {
-                    double.TryParse(iPostion[0].Trim(), out dXLabel);
-                    double.TryParse(iPostion[1].Trim(), out dYLabel);
-                    double.TryParse(iPostion[2].Trim(), out dZLabel);
+                    double.TryParse(strOffsets[0].Trim(), out dXLabel);
+                    double.TryParse(strOffsets[1].Trim(), out dYLabel);
+                    double.TryParse(strOffsets[2].Trim(), out dZLabel);
                 }
                 //文字标签
                 if (m_bLabelShow)
@@ -2033,15 +2033,15 @@ namespace DORTATEC.Integration
                 }
                 m_rModelPoint.Position = iv3Position;
 
-                string[] iPostion = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] strOffsets = m_strLabelOffset.Split(new string[] { ",", "，" }, System.StringSplitOptions.RemoveEmptyEntries);
                 double dXLabel = 0;
                 double dYLabel = 0;
                 double dZLabel = 0;
-                if (iPostion.Length == 3)
+                if (strOffsets.Length == 3)
                 {
-                    double.TryParse(iPostion[0].Trim(), out dXLabel);
-                    double.TryParse(iPostion[1].Trim(), out dYLabel);
-                    double.TryParse(iPostion[2].Trim(), out dZLabel);
+                    double.TryParse(strOffsets[0].Trim(), out dXLabel);
+                    double.TryParse(strOffsets[1].Trim(), out dYLabel);
+                    double.TryParse(strOffsets[2].Trim(), out dZLabel);
                 }
                 //文字标签
                 if (m_bLabelShow)

@@ -1185,32 +1185,32 @@ namespace DORTATEC.Integration
                                     nodeParent.Nodes.Add(nodeType);
                                 }
                             }
-                            TreeNode node1 = new TreeNode();
-                            node1.Text = objIP.m_strModelName;
-                            node1.Tag = objIP;
-                            node1.Name = "信息点";
-                            node1.ImageIndex = 1;
-                            node1.SelectedImageIndex = 1;
+                            TreeNode nodeInfoPoint = new TreeNode();
+                            nodeInfoPoint.Text = objIP.m_strModelName;
+                            nodeInfoPoint.Tag = objIP;
+                            nodeInfoPoint.Name = "信息点";
+                            nodeInfoPoint.ImageIndex = 1;
+                            nodeInfoPoint.SelectedImageIndex = 1;
                             // The application list is looked up by type before the node is added.
                             objIP.m_listAppInfo = InfoPoint.GetAppNameByType(objIP.m_strModelType);
                             // Default-shown points start checked, which through AfterCheck makes
                             // them visible.
                             if (objIP.m_bDefaultShow)
                             {
-                                node1.Checked = true;
+                                nodeInfoPoint.Checked = true;
                             }
                             // The first node registered for a guid is kept, so a repeated add does
                             // not replace the lookup entry.
                             if (!m_hashInfoPointNode.ContainsKey(objIP.m_strModelGuid))
                             {
-                                m_hashInfoPointNode.Add(objIP.m_strModelGuid, node1);
+                                m_hashInfoPointNode.Add(objIP.m_strModelGuid, nodeInfoPoint);
                             }
-                            nodeType.Nodes.Add(node1);
+                            nodeType.Nodes.Add(nodeInfoPoint);
                             // Hiding and then showing runs both paths of SetVisiable, so the new
                             // model is shown afresh whatever its visibility state was before; it
                             // stays hidden when its node is unchecked.
                             objIP.SetVisiable(false);
-                            objIP.SetVisiable(node1.Checked);
+                            objIP.SetVisiable(nodeInfoPoint.Checked);
                         }
                     }
                     else
@@ -1255,26 +1255,26 @@ namespace DORTATEC.Integration
                                 nodeGroup.Nodes.Add(nodeType);
                             }
                         }
-                        TreeNode node1 = new TreeNode();
-                        node1.Text = objIP.m_strModelName;
-                        node1.Tag = objIP;
-                        node1.Name = "信息点";
-                        node1.ImageIndex = 1;
-                        node1.SelectedImageIndex = 1;
+                        TreeNode nodeInfoPoint = new TreeNode();
+                        nodeInfoPoint.Text = objIP.m_strModelName;
+                        nodeInfoPoint.Tag = objIP;
+                        nodeInfoPoint.Name = "信息点";
+                        nodeInfoPoint.ImageIndex = 1;
+                        nodeInfoPoint.SelectedImageIndex = 1;
                         objIP.m_listAppInfo = InfoPoint.GetAppNameByType(objIP.m_strModelType);
                         if (objIP.m_bDefaultShow)
                         {
-                            node1.Checked = true;
+                            nodeInfoPoint.Checked = true;
                         }
                         if (!m_hashInfoPointNode.ContainsKey(objIP.m_strModelGuid))
                         {
-                            m_hashInfoPointNode.Add(objIP.m_strModelGuid, node1);
+                            m_hashInfoPointNode.Add(objIP.m_strModelGuid, nodeInfoPoint);
                         }
-                        nodeType.Nodes.Add(node1);
+                        nodeType.Nodes.Add(nodeInfoPoint);
                         // Same hide-then-show sequence as the other add branch, so the model is
                         // shown afresh in the scene when its node is checked.
                         objIP.SetVisiable(false);
-                        objIP.SetVisiable(node1.Checked);
+                        objIP.SetVisiable(nodeInfoPoint.Checked);
                     }
 
                 }
@@ -1282,11 +1282,11 @@ namespace DORTATEC.Integration
                 {
                     // Hashtable's indexer returns null for a missing key. An unknown guid
                     // therefore skips the node update but still refreshes the model.
-                    TreeNode node1 = m_hashInfoPointNode[objIP.m_strModelGuid] as TreeNode;
-                    if (node1 != null)
+                    TreeNode nodeInfoPoint = m_hashInfoPointNode[objIP.m_strModelGuid] as TreeNode;
+                    if (nodeInfoPoint != null)
                     {
-                        node1.Text = objIP.m_strModelName;
-                        node1.Tag = objIP;
+                        nodeInfoPoint.Text = objIP.m_strModelName;
+                        nodeInfoPoint.Tag = objIP;
                     }
                     // After an edit the model is hidden and shown again, so it is shown afresh
                     // with the values just saved.
@@ -1404,32 +1404,32 @@ namespace DORTATEC.Integration
                             objInfoPoint.CreateModel();
                         }));
                     }
-                    TreeNode node1 = new TreeNode();
-                    node1.Text = objInfoPoint.m_strModelName;
-                    node1.Tag = objInfoPoint;
-                    node1.Name = "信息点";
-                    node1.ImageIndex = 1;
-                    node1.SelectedImageIndex = 1;
+                    TreeNode nodeInfoPoint = new TreeNode();
+                    nodeInfoPoint.Text = objInfoPoint.m_strModelName;
+                    nodeInfoPoint.Tag = objInfoPoint;
+                    nodeInfoPoint.Name = "信息点";
+                    nodeInfoPoint.ImageIndex = 1;
+                    nodeInfoPoint.SelectedImageIndex = 1;
 
                     objInfoPoint.m_listAppInfo = InfoPoint.GetAppNameByType(objInfoPoint.m_strModelType);
                     if (objInfoPoint.m_bDefaultShow)
                     {
-                        node1.Checked = true;
+                        nodeInfoPoint.Checked = true;
                     }
                     if (!m_hashInfoPointNode.ContainsKey(objInfoPoint.m_strModelGuid))
                     {
-                        m_hashInfoPointNode.Add(objInfoPoint.m_strModelGuid, node1);
+                        m_hashInfoPointNode.Add(objInfoPoint.m_strModelGuid, nodeInfoPoint);
                     }
 
                     // The copy is added beside the source, under the same type node.
-                    treeViewTDGroup.SelectedNode.Parent.Nodes.Add(node1);
+                    treeViewTDGroup.SelectedNode.Parent.Nodes.Add(nodeInfoPoint);
                     // The copy is hidden and then shown, so it is shown afresh even when
                     // CreateModel already ran for a default-shown point.
                     objInfoPoint.SetVisiable(false);
                     objInfoPoint.SetVisiable(true);
                     
                     //选中该节点
-                    treeViewTDGroup.SelectedNode = node1;
+                    treeViewTDGroup.SelectedNode = nodeInfoPoint;
                 }
                 else
                 {

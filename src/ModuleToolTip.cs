@@ -30,7 +30,7 @@ namespace DORTATEC.Integration
         /// <summary>
         /// 移动模型图标LEAVE状态
         /// </summary>
-        Image m_imagePintYiLeave = null;
+        Image m_imagePingYiLeave = null;
         /// <summary>
         /// 缩放模型图标HOVER状态
         /// </summary>
@@ -137,7 +137,7 @@ namespace DORTATEC.Integration
                 // try, so a missing file leaves that image and every later one null.
                 m_imageFormBackGround = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\back.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
                 m_imagePingYiHover = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\平移_hover.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
-                m_imagePintYiLeave = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\平移_normal.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
+                m_imagePingYiLeave = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\平移_normal.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
                 m_imageSuoFangHover = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\缩放_hover.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
                 m_imageSuoFangLeave = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\缩放_normal.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
                 m_imageXuanZhuanHover = Image.FromFile(string.Format("{0}\\Other\\png\\ModuleToolTip\\旋转_hover.png", DORTATEC.Integration.InfoPoint.g_stStr3DResource));
@@ -302,7 +302,7 @@ namespace DORTATEC.Integration
         {
             try
             {
-                pictureBoxPingYi.Image = m_imagePintYiLeave;
+                pictureBoxPingYi.Image = m_imagePingYiLeave;
                 toolTipMessage.Hide(pictureBoxPingYi);
             }
             catch (Exception ex)
@@ -603,7 +603,7 @@ namespace DORTATEC.Integration
             }
             base.Dispose(disposing);
             // The icon images read from files in InitImageResoures are released with the form.
-            foreach (Image image in new Image[] { m_imageFormBackGround, m_imagePingYiHover, m_imagePintYiLeave, m_imageSuoFangHover, m_imageSuoFangLeave,
+            foreach (Image image in new Image[] { m_imageFormBackGround, m_imagePingYiHover, m_imagePingYiLeave, m_imageSuoFangHover, m_imageSuoFangLeave,
                 m_imageXuanZhuanHover, m_imageXuanZhuanLeave, m_imageDeleteHover, m_imageDeleteLeave, m_imageEditHover, m_imageEditLeave })
             {
                 if (disposing && image != null)
